@@ -3,7 +3,7 @@ using System.Reflection;
 
 public partial class Accessors
 {
-    private unsafe Operand SubtractOperands(Operand op1, Operand op2, bool isChecked, bool unsigned)
+    public unsafe Operand SubtractOperands(Operand op1, Operand op2, bool isChecked, bool unsigned)
     {
         // The common type code selects the branch. Any combination without a case ends in
         // InvalidOperationException.
@@ -120,7 +120,7 @@ public partial class Accessors
     /// <summary>
     /// There are no pointer cases here, so pointer type codes reach the default branch and throw.
     /// </summary>
-    private Operand MultiplyOperands(Operand op1, Operand op2, bool isChecked, bool unsigned)
+    public Operand MultiplyOperands(Operand op1, Operand op2, bool isChecked, bool unsigned)
     {
         TypeCode typeCode = ResolveCommonTypeCode(op1, op2);
         switch (typeCode)
@@ -185,7 +185,7 @@ public partial class Accessors
     /// There is no checked flag because integer division cannot wrap except for MinValue / -1. A
     /// zero divisor throws DivideByZeroException in every integer branch.
     /// </summary>
-    private Operand DivideOperands(Operand op1, Operand op2, bool unsigned)
+    public Operand DivideOperands(Operand op1, Operand op2, bool unsigned)
     {
         TypeCode typeCode = ResolveCommonTypeCode(op1, op2);
         switch (typeCode)
