@@ -168,7 +168,7 @@ public partial class Accessors
                 {
                     float f1 = (unsigned ? op1.Resolve() : op1).ToSingle();
                     float f2 = (unsigned ? op2.Resolve() : op2).ToSingle();
-                    return new DoubleValue(f1 * f2);
+                    return new FloatValue(f1 * f2);
                 }
             case TypeCode.Double:
                 {

@@ -31,4 +31,13 @@ public class AccessorsTests
         Assert.IsType<Int32Value>(result);
         Assert.Equal(-3, result.ToInt322());
     }
+
+    [Fact]
+    public void MultiplyingTwoFloatsStaysSingle()
+    {
+        Operand result = accessors.MultiplyOperands(new FloatValue(1.5f), new FloatValue(2f), false, false);
+
+        Assert.Equal(TypeCode.Single, result.GetTypeCode());
+        Assert.Equal(3f, result.ToSingle());
+    }
 }
