@@ -27,8 +27,8 @@ public partial class Accessors
                     }
                     else
                     {
-                        int v1 = op1.ToInt322();
-                        int v2 = op2.ToInt322();
+                        int v1 = op1.ToInt32();
+                        int v2 = op2.ToInt32();
                         value = isChecked ? checked(v1 - v2) : unchecked(v1 - v2);
                     }
                     return new Int32Value(value);
@@ -46,8 +46,8 @@ public partial class Accessors
                     }
                     else
                     {
-                        int v1 = op1.ToInt322();
-                        int v2 = op2.ToInt322();
+                        int v1 = op1.ToInt32();
+                        int v2 = op2.ToInt32();
                         value = isChecked ? checked(v1 - v2) : unchecked(v1 - v2);
                     }
                     // The operand whose type code matches the pointer kind supplies the pointer
@@ -71,8 +71,8 @@ public partial class Accessors
                     }
                     else
                     {
-                        long v1 = op1.ToInt642();
-                        long v2 = op2.ToInt642();
+                        long v1 = op1.ToInt64();
+                        long v2 = op2.ToInt64();
                         value = isChecked ? checked(v1 - v2) : unchecked(v1 - v2);
                     }
                     return new LongValue(value);
@@ -90,8 +90,8 @@ public partial class Accessors
                     }
                     else
                     {
-                        long v1 = op1.ToInt642();
-                        long v2 = op2.ToInt642();
+                        long v1 = op1.ToInt64();
+                        long v2 = op2.ToInt64();
                         value = isChecked ? checked(v1 - v2) : unchecked(v1 - v2);
                     }
                     PointerBox pointer = (PointerBox)(op1.GetTypeCode() == typeCode ? op1 : op2);
@@ -137,8 +137,8 @@ public partial class Accessors
                     }
                     else
                     {
-                        int v1 = op1.ToInt322();
-                        int v2 = op2.ToInt322();
+                        int v1 = op1.ToInt32();
+                        int v2 = op2.ToInt32();
                         // Checked multiplication throws on overflow, while unchecked keeps the low
                         // 32 bits. For example, 65536 * 65536 throws when checked and gives 0 when
                         // unchecked.
@@ -158,8 +158,8 @@ public partial class Accessors
                     }
                     else
                     {
-                        long v1 = op1.ToInt642();
-                        long v2 = op2.ToInt642();
+                        long v1 = op1.ToInt64();
+                        long v2 = op2.ToInt64();
                         value = isChecked ? checked(v1 * v2) : unchecked(v1 * v2);
                     }
                     return new LongValue(value);
@@ -203,8 +203,8 @@ public partial class Accessors
                     }
                     else
                     {
-                        int v1 = op1.ToInt322();
-                        int v2 = op2.ToInt322();
+                        int v1 = op1.ToInt32();
+                        int v2 = op2.ToInt32();
                         // Signed division truncates toward zero, so -7 / 2 gives -3. int.MinValue
                         // / -1 overflows, and the language leaves it to the runtime whether that
                         // throws an ArithmeticException.
@@ -223,8 +223,8 @@ public partial class Accessors
                     }
                     else
                     {
-                        long v1 = op1.ToInt642();
-                        long v2 = op2.ToInt642();
+                        long v1 = op1.ToInt64();
+                        long v2 = op2.ToInt64();
                         value = v1 / v2;
                     }
                     return new LongValue(value);

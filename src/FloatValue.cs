@@ -11,9 +11,9 @@ public class FloatValue : Operand
 
     public override TypeCode GetTypeCode() => TypeCode.Single;
 
-    public override int ToInt322() => unchecked((int)value);
+    public override int ToInt32() => unchecked((int)value);
 
-    public override long ToInt642() => unchecked((long)value);
+    public override long ToInt64() => unchecked((long)value);
 
     public override uint ToUInt32() => unchecked((uint)value);
 

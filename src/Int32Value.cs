@@ -11,9 +11,9 @@ public class Int32Value : Operand
 
     public override TypeCode GetTypeCode() => TypeCode.Int32;
 
-    public override int ToInt322() => value;
+    public override int ToInt32() => value;
 
-    public override long ToInt642() => value;
+    public override long ToInt64() => value;
 
     public override uint ToUInt32() => unchecked((uint)value);
 

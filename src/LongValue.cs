@@ -11,9 +11,9 @@ public class LongValue : Operand
 
     public override TypeCode GetTypeCode() => TypeCode.Int64;
 
-    public override int ToInt322() => unchecked((int)value);
+    public override int ToInt32() => unchecked((int)value);
 
-    public override long ToInt642() => value;
+    public override long ToInt64() => value;
 
     public override uint ToUInt32() => unchecked((uint)value);
 

@@ -7,9 +7,9 @@ public abstract class Operand
 {
     public abstract TypeCode GetTypeCode();
 
-    public abstract int ToInt322();
+    public abstract int ToInt32();
 
-    public abstract long ToInt642();
+    public abstract long ToInt64();
 
     public abstract uint ToUInt32();
 

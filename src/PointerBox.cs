@@ -22,9 +22,9 @@ public unsafe class PointerBox : Operand
 
     public override TypeCode GetTypeCode() => IntPtr.Size == 4 ? TypeCode.UInt32 : TypeCode.UInt64;
 
-    public override int ToInt322() => unchecked((int)Address);
+    public override int ToInt32() => unchecked((int)Address);
 
-    public override long ToInt642() => unchecked((long)Address);
+    public override long ToInt64() => unchecked((long)Address);
 
     public override uint ToUInt32() => unchecked((uint)Address);
 

@@ -12,7 +12,7 @@ public class AccessorsTests
         Operand result = accessors.SubtractOperands(new Int32Value(7), new Int32Value(2), false, false);
 
         Assert.IsType<Int32Value>(result);
-        Assert.Equal(5, result.ToInt322());
+        Assert.Equal(5, result.ToInt32());
     }
 
     [Fact]
@@ -21,7 +21,7 @@ public class AccessorsTests
         Operand result = accessors.MultiplyOperands(new Int32Value(6), new Int32Value(7), true, false);
 
         Assert.IsType<Int32Value>(result);
-        Assert.Equal(42, result.ToInt322());
+        Assert.Equal(42, result.ToInt32());
     }
 
     [Fact]
@@ -30,7 +30,7 @@ public class AccessorsTests
         Operand result = accessors.DivideOperands(new Int32Value(-7), new Int32Value(2), false);
 
         Assert.IsType<Int32Value>(result);
-        Assert.Equal(-3, result.ToInt322());
+        Assert.Equal(-3, result.ToInt32());
     }
 
     [Fact]
@@ -46,9 +46,9 @@ public class AccessorsTests
     public void CheckedThrowsOnOverflowWhereUncheckedWraps()
     {
         Assert.Throws<OverflowException>(() => accessors.SubtractOperands(new Int32Value(1), new Int32Value(2), true, true));
-        Assert.Equal(-1, accessors.SubtractOperands(new Int32Value(1), new Int32Value(2), false, true).ToInt322());
+        Assert.Equal(-1, accessors.SubtractOperands(new Int32Value(1), new Int32Value(2), false, true).ToInt32());
         Assert.Throws<OverflowException>(() => accessors.MultiplyOperands(new Int32Value(65536), new Int32Value(65536), true, false));
-        Assert.Equal(0, accessors.MultiplyOperands(new Int32Value(65536), new Int32Value(65536), false, false).ToInt322());
+        Assert.Equal(0, accessors.MultiplyOperands(new Int32Value(65536), new Int32Value(65536), false, false).ToInt32());
     }
 
     [Fact]
@@ -58,7 +58,7 @@ public class AccessorsTests
         Operand product = accessors.MultiplyOperands(new Int32Value(3), new DoubleValue(0.5), false, false);
 
         Assert.IsType<LongValue>(difference);
-        Assert.Equal(2L, difference.ToInt642());
+        Assert.Equal(2L, difference.ToInt64());
         Assert.IsType<DoubleValue>(product);
         Assert.Equal(1.5, product.ToDouble());
     }
@@ -91,6 +91,6 @@ public class AccessorsTests
         Assert.Throws<DivideByZeroException>(() => accessors.DivideOperands(new LongValue(1), new LongValue(0), false));
         Assert.Equal(double.PositiveInfinity, accessors.DivideOperands(new DoubleValue(1), new DoubleValue(0), false).ToDouble());
         // Unsigned, -1 is read as 4294967295, so halving it gives int.MaxValue where signed gives 0.
-        Assert.Equal(int.MaxValue, accessors.DivideOperands(new Int32Value(-1), new Int32Value(2), true).ToInt322());
+        Assert.Equal(int.MaxValue, accessors.DivideOperands(new Int32Value(-1), new Int32Value(2), true).ToInt32());
     }
 }
